@@ -142,15 +142,14 @@ public class DressupPanel : BasePanel {
 		}
 		
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		// The name is stored before the lock check, so a locked pick is still recorded as the
-		// current dress even though its texture is not shown.
-		Singleton<GameManager>.Instance.dressName = obj.name; 
+		// The name is stored only for an unlocked pick, so a locked one is never worn later.
 		// Throws if the button name has no matching dictionary key; button names must equal the
 		// keys.
 		itemsToUnlock = Singleton<GameManager>.Instance.DressDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.DressDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.dressName = obj.name;
 			screenItemsDressup [0].mainTexture = Resources.Load<Texture> ("Dressup/Dress/"+obj.name);
 		} else {
 			// The popup reads the item, its name and thumbnail from InAppPurchases, so these are
@@ -172,11 +171,11 @@ public class DressupPanel : BasePanel {
 			return;
 		}
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		Singleton<GameManager>.Instance.hairsName = obj.name; 
 		itemsToUnlock = Singleton<GameManager>.Instance.HairDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.HairDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.hairsName = obj.name;
 			screenItemsDressup [1].mainTexture = Resources.Load<Texture> ("Dressup/Hair/"+obj.name);
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
@@ -197,11 +196,11 @@ public class DressupPanel : BasePanel {
 		else{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		}
-		Singleton<GameManager>.Instance.jewelName = obj.name; 
 		itemsToUnlock = Singleton<GameManager>.Instance.JewelDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.JewelDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.jewelName = obj.name;
 			screenItemsDressup [2].mainTexture = Resources.Load<Texture> ("Dressup/Jewel/"+obj.name);
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;

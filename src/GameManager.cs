@@ -191,11 +191,16 @@ public class GameManager : Singleton<GameManager> {
         set { PlayerPrefs.SetInt(MANDAP_PLAYED, value ? 1 : 0); }
     }
 
+    void OnApplicationQuit()
+    {
+        ScheduleLocalNotification();
+    }
+
     void ScheduleLocalNotification()
     {
 
         string[] texts = new string[] { "Play Rani Padmavati Indian Wedding Makeover to show your creativity",
-            "New categories waiting just for you, RRani Padmavati Indian Wedding Makeover now!",
+            "New categories waiting just for you, Rani Padmavati Indian Wedding Makeover now!",
             "Select from range of colors. Rani Padmavati Indian Wedding Makeover now!"
         };
 

@@ -27,6 +27,7 @@ public class MainMenuPanel : BasePanel {
 		Singleton<SoundManager>.Instance.PlayBackgroundSound ();
 
 		GoogleAnalytics.LogScreenView ("Main Menu Screen");
+		OnEyeBlinks ();
 	}
 
 	// Update is called once per frame

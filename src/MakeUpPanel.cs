@@ -142,13 +142,12 @@ public class MakeUpPanel : BasePanel {
 		else{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		}
-		// Saved before the lock check, so a locked pick still becomes the lens name the dress-up
-		// screen loads later.
-		Singleton<GameManager>.Instance.lensName = obj.name; 
+		// Only an unlocked pick becomes the lens name that the dress-up screen loads later.
 		itemsToUnlock = Singleton<GameManager>.Instance.LenseDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.LenseDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.lensName = obj.name;
 			// features index 0 is the lens layer; indexes 1 to 4 follow as eye shadow, bindi,
 			// blush and lipstick in the handlers below.
 			features [0].mainTexture = Resources.Load<Texture> ("Makeup/Lense/"+obj.name);
@@ -168,13 +167,12 @@ public class MakeUpPanel : BasePanel {
 		else{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		}
-		// Stored name is read by the dress-up screen to rebuild the face, even when the item is
-		// locked.
-		Singleton<GameManager>.Instance.eyeShadowName = obj.name; 
+		// The stored name of an unlocked pick is read by the dress-up screen to rebuild the face.
 		itemsToUnlock = Singleton<GameManager>.Instance.EyeShadowDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.EyeShadowDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.eyeShadowName = obj.name;
 			features [1].mainTexture = Resources.Load<Texture> ("Makeup/EyeShadow/"+obj.name);
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
@@ -191,11 +189,11 @@ public class MakeUpPanel : BasePanel {
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		}
 		// The bindi dictionary must also hold a "0" key, as "0" is looked up like any other item.
-		Singleton<GameManager>.Instance.bindiName = obj.name; 
 		itemsToUnlock = Singleton<GameManager>.Instance.BindiDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.BindiDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.bindiName = obj.name;
 			features [2].mainTexture = Resources.Load<Texture> ("Makeup/Bindi/"+obj.name);
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
@@ -211,11 +209,11 @@ public class MakeUpPanel : BasePanel {
 		else{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		}
-		Singleton<GameManager>.Instance.blushName = obj.name; 
 		itemsToUnlock = Singleton<GameManager>.Instance.BlushDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.BlushDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.blushName = obj.name;
 			features [3].mainTexture = Resources.Load<Texture> ("Makeup/Blush/"+obj.name);
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
@@ -230,13 +228,12 @@ public class MakeUpPanel : BasePanel {
 		}
 		else{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();}
-		// Same rule: a locked lipstick is still saved as lipsName although its texture is not
-		// applied here.
-		Singleton<GameManager>.Instance.lipsName = obj.name; 
+		// Same rule: only an unlocked lipstick is saved as lipsName.
 		itemsToUnlock = Singleton<GameManager>.Instance.LipsDictionary [obj.name];
 		if (!Singleton<GameManager>.Instance.LipsDictionary [obj.name].isLocked) {
 			
 			EmitShineParticles.Instance.EmitTheParticles ();
+			Singleton<GameManager>.Instance.lipsName = obj.name;
 			features [4].mainTexture = Resources.Load<Texture> ("Makeup/Lipstick/"+obj.name);
 		} else {
 			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;

@@ -15,9 +15,11 @@ public class StorePanel : BasePanel {
 	public Texture buyButtonGreyed;
 
 	void Awake () {
-		// The list starts empty and nothing here fills it, so the loop in Start and the
-		// categoriesList[n] lookups depend on entries added elsewhere.
+		// The three store categories, locked until a video or a purchase unlocks them.
 		categoriesList = new List<BaseItem> ();
+		categoriesList.Add (new BaseItem ("0", "StoreCategory", BaseItem.CurrencyType.Default, 0, true));
+		categoriesList.Add (new BaseItem ("1", "StoreCategory", BaseItem.CurrencyType.Default, 0, true));
+		categoriesList.Add (new BaseItem ("2", "StoreCategory", BaseItem.CurrencyType.Default, 0, true));
 	}
 
 	void Start () {

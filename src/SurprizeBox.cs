@@ -17,7 +17,11 @@ public class SurprizeBox : MonoBehaviour {
 	List<BaseItem> itemsToUnlock;
 
 	void Start () {
+		// The same three categories as the store.
 		itemsToUnlock = new List<BaseItem> ();
+		itemsToUnlock.Add (new BaseItem ("0", "StoreCategory", BaseItem.CurrencyType.Default, 0, true));
+		itemsToUnlock.Add (new BaseItem ("1", "StoreCategory", BaseItem.CurrencyType.Default, 0, true));
+		itemsToUnlock.Add (new BaseItem ("2", "StoreCategory", BaseItem.CurrencyType.Default, 0, true));
 
 		itemsToUnlockCount =  itemsToUnlock.Count;
 

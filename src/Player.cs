@@ -1,0 +1,6 @@
+/// <summary>
+/// The player that GameManager holds.
+/// </summary>
+public class Player {
+
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Where in the game an ad is shown.
+/// </summary>
+public enum eAdsLoop {
+	MAINMENU,
+	GAMEOVER,
+	INCENTIVIZED
+}

@@ -1,0 +1,5 @@
+public enum eAdsType {
+	BANNER,
+	INTERSTITIAL,
+	VIDEO
+}
