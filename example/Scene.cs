@@ -262,7 +262,9 @@ public static class Scene
 		Fill (spa, t);
 
 		GameObject girl = Widget ("girl", t);
-		Widget ("Face", girl.transform).tag = "Face";
+		GameObject face = Widget ("Face", girl.transform);
+		face.tag = "Face";
+		face.transform.localPosition = new Vector3 (0, 100, 0);
 		UITexture Layer (string name, float alpha) { UITexture layer = Widget (name, girl.transform).GetComponent<UITexture> (); layer.alpha = alpha; return layer; }
 		UITexture eyeMakeup = Layer ("eyeMakeup", 1), water = Layer ("water", 0), soapFoam = Layer ("soapFoam", 0), scrubFoam = Layer ("scrubFoam", 0);
 		GameObject progress = Widget ("progress", t);
@@ -299,6 +301,7 @@ public static class Scene
 	static void Tool (GameObject dragged)
 	{
 		dragged.AddComponent<ToolController> ().initial_pos_flag = true;
+		dragged.transform.localPosition = new Vector3 (0, -250, 0);
 	}
 
 	static void Mehndi (MehndiPanel mehndi, Transform t)
