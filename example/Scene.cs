@@ -56,10 +56,10 @@ public static class Scene
 		AdvertisementManager adsManager = ads.AddComponent<AdvertisementManager> ();
 		adsManager.enabled = false;
 		adsManager.adNetworks = new[] {
-			Network (ads, "Banner", eAdsType.BANNER, eAdsLoop.MAINMENU, 0),
-			Network (ads, "MenuInterstitial", eAdsType.INTERSTITIAL, eAdsLoop.MAINMENU, 0),
-			Network (ads, "GameOverInterstitial", eAdsType.INTERSTITIAL, eAdsLoop.GAMEOVER, 0),
-			Network (ads, "RewardedVideo", eAdsType.VIDEO, eAdsLoop.INCENTIVIZED, 0),
+			Network (ads, "Banner", eAdsType.BANNER, eAdsLoop.MAINMENU),
+			Network (ads, "MenuInterstitial", eAdsType.INTERSTITIAL, eAdsLoop.MAINMENU),
+			Network (ads, "GameOverInterstitial", eAdsType.INTERSTITIAL, eAdsLoop.GAMEOVER),
+			Network (ads, "RewardedVideo", eAdsType.VIDEO, eAdsLoop.INCENTIVIZED),
 		};
 
 		GameObject manager = Make ("GameManager", null);
@@ -74,8 +74,10 @@ public static class Scene
 			f.SetValue (soundManager, new AudioClip { name = f.Name });
 		soundManager.inGameLoopAudioSource = Make ("InGameLoop", sound.transform).AddComponent<AudioSource> ();
 
-		Make ("InAppPurchases", null).AddComponent<InAppPurchases> ();
-		Make ("NativeShare", null).AddComponent<NativeShareTest> ();
+		GameObject purchases = Make ("InAppPurchases", null);
+		purchases.AddComponent<InAppPurchases> ();
+		GameObject share = Make ("NativeShare", null);
+		share.AddComponent<NativeShareTest> ();
 
 		GameObject shine = Make ("ShineParticles", null);
 		shine.AddComponent<ParticleEmitter> ();
@@ -92,16 +94,14 @@ public static class Scene
 		GameObject navigation = Make ("GameNavigationController", null);
 		navigation.AddComponent<GameNavigationController> ().panelPrefabs = Enum.GetValues<State> ().Select (Prefab).ToArray ();
 
-		foreach (GameObject root in new[] { analytics, ads, manager, sound, Find ("InAppPurchases"), Find ("NativeShare"), shine, bonus.gameObject, navigation })
+		foreach (GameObject root in new[] { analytics, ads, manager, sound, purchases, share, shine, bonus.gameObject, navigation })
 			root.SetActive (true);
 	}
 
-	static GameObject Find (string name) { return Engine.Roots.First (go => go.name == name); }
-
-	static BasicAdNetwork Network (GameObject ads, string name, eAdsType type, eAdsLoop loop, int priority)
+	static BasicAdNetwork Network (GameObject ads, string name, eAdsType type, eAdsLoop loop)
 	{
 		StandInAdNetwork network = Make (name, ads.transform).AddComponent<StandInAdNetwork> ();
-		network.configuration = new AdNetworkConfiguration { adType = type, showAdAt = loop, adPriority = priority };
+		network.configuration = new AdNetworkConfiguration { adType = type, showAdAt = loop };
 		return network;
 	}
 
