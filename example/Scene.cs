@@ -105,7 +105,7 @@ public static class Scene
 		return network;
 	}
 
-	/// <summary>A new inactive object, or a child that is active, with a widget, a collider and tweens.</summary>
+	/// <summary>A new object, inactive at the root and active as a child; a widget also gets a collider, a button and stopped tweens.</summary>
 	static GameObject Make (string name, Transform parent, Type widget = null)
 	{
 		GameObject go = new GameObject (name);
@@ -125,13 +125,12 @@ public static class Scene
 
 	static GameObject Widget (string name, Transform parent) { return Make (name, parent, typeof (UITexture)); }
 
-	static GameObject Pulse (string name, Transform parent)
+	static void Pulse (string name, Transform parent)
 	{
 		TweenScale pulse = Widget (name, parent).GetComponent<TweenScale> ();
 		pulse.to = new Vector3 (1.1f, 1.1f, 1);
 		pulse.style = UITweener.Style.PingPong;
 		pulse.enabled = true;
-		return pulse.gameObject;
 	}
 
 	/// <summary>Fills each empty public field of the component with new objects named after it.</summary>

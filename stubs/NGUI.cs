@@ -82,8 +82,8 @@ public abstract class UITweener : MonoBehaviour
 		factor += direction * Time.deltaTime / duration;
 		if (factor >= 1 || factor <= 0) {
 			if (style == Style.Loop) factor = direction > 0 ? 0 : 1;
-			else if (style == Style.PingPong) { factor = Mathf.Lerp (0, 1, factor); direction = -direction; }
-			else { Sample (Mathf.Lerp (0, 1, factor)); enabled = false; return; }
+			else if (style == Style.PingPong) { factor = Math.Clamp (factor, 0, 1); direction = -direction; }
+			else { Sample (Math.Clamp (factor, 0, 1)); enabled = false; return; }
 		}
 		Sample (factor);
 	}

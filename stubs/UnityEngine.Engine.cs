@@ -119,26 +119,19 @@ namespace UnityEngine
 			if (c.awoken) return;
 			c.awoken = true;
 			Send (c, "Awake");
-			if (!(c is Behaviour b) || b.enabled) Send (c, "OnEnable");
 		}
 
 		internal static void Activated (GameObject root)
 		{
 			foreach (GameObject go in Tree (root).ToList ())
 				if (go.activeInHierarchy)
-					foreach (Component c in go.components.ToList ()) {
-						if (!c.awoken) Wake (c);
-						else if (!(c is Behaviour b) || b.enabled) Send (c, "OnEnable");
-					}
+					foreach (Component c in go.components.ToList ()) Wake (c);
 		}
 
 		internal static void Deactivated (GameObject root)
 		{
 			HashSet<GameObject> gone = new HashSet<GameObject> (Tree (root));
 			routines.RemoveAll (c => gone.Contains (c.owner.gameObject));
-			foreach (GameObject go in gone)
-				foreach (Behaviour b in go.components.OfType<Behaviour> ())
-					if (b.awoken && b.enabled) Send (b, "OnDisable");
 		}
 
 		static void Kill (Object o)
@@ -199,7 +192,6 @@ namespace UnityEngine
 			GameObject copy = CopyTree (source, map);
 			foreach (KeyValuePair<Object, Object> pair in map.ToList ())
 				if (pair.Key is Component c && !(c is Transform)) CopyFields (c, (Component)pair.Value, map);
-			copy.active = false;
 			copy.SetActive (source.active);
 			return map [original];
 		}

@@ -137,16 +137,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
-
-		public bool enabled {
-			get { return isEnabled; }
-			set {
-				if (value == isEnabled) return;
-				isEnabled = value;
-				if (awoken && owner.activeInHierarchy) Engine.Send (this, value ? "OnEnable" : "OnDisable");
-			}
-		}
+		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour

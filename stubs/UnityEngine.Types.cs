@@ -57,7 +57,6 @@ namespace UnityEngine
 	{
 		static System.Random source = new System.Random ();
 		public static int Range (int min, int max) { return source.Next (min, max); }
-		public static float Range (float min, float max) { return min + (float)source.NextDouble () * (max - min); }
 	}
 
 	public static class Time
