@@ -73,10 +73,14 @@ public static class Commands
 		throw new ArgumentException ("no object " + path);
 	}
 
-	/// <summary>A button's handler: coroutines are not handlers.</summary>
+	/// <summary>
+	/// A button's handler on the top panel or outside the panel stack (a popup covers the panels
+	/// beneath it); coroutines are not handlers.
+	/// </summary>
 	static void Tap (string method, string[] args)
 	{
-		foreach (GameObject go in Everything ())
+		HashSet<GameObject> covered = Panels ().Skip (1).SelectMany (Tree).ToHashSet ();
+		foreach (GameObject go in Everything ().Where (go => !covered.Contains (go)))
 			foreach (Component c in go.GetComponents<Component> ())
 				if (Engine.FindMethod (c.GetType (), method, args.Length) is MethodInfo m && m.ReturnType == typeof (void)) {
 					GameObject panel = Panels ().FirstOrDefault (p => Tree (p).Contains (go));
@@ -88,10 +92,18 @@ public static class Commands
 
 	static object Convert (string arg, Type type, GameObject panel)
 	{
-		if (type == typeof (GameObject)) return Find (arg, panel);
-		if (typeof (Component).IsAssignableFrom (type)) return Find (arg, panel).GetComponent (type);
+		if (type == typeof (GameObject)) return Pressable (Find (arg, panel));
+		if (typeof (Component).IsAssignableFrom (type)) return Pressable (Find (arg, panel)).GetComponent (type);
 		if (type.IsEnum) return Enum.Parse (type, arg);
 		return System.Convert.ChangeType (arg, type, CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>A hidden object, or one whose collider is off, takes no touch.</summary>
+	static GameObject Pressable (GameObject go)
+	{
+		Collider collider = go.GetComponent<Collider> ();
+		if (!go.activeInHierarchy || collider != null && !collider.enabled) throw new ArgumentException (go.name + " cannot be pressed");
+		return go;
 	}
 
 	/// <summary>

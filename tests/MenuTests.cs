@@ -109,4 +109,22 @@ public class MenuTests
 		play.Do ("tap BackToSelection");
 		Assert.Equal ("SelectionScene", play.Top);
 	}
+
+	[Fact]
+	public void TapsReachOnlyWhatAPlayerCouldPress ()
+	{
+		using Play play = new Play ();
+		play.Do ("tap OnPlayButtonClicked");
+		Assert.Throws<System.ArgumentException> (() => play.Do ("tap MovePointer Makeup"));
+		play.Do ("wait 3");
+		Assert.Equal ("SelectionScene", play.Top);
+		play.Do ("tap MovePointer Spa", "wait 3");
+		Assert.Equal ("SpaPanel", play.Top);
+
+		play.Do ("tap PopMenu", "tap PopMenu", "tap PushPanel TryLaterVideoPopup");
+		Assert.Throws<System.ArgumentException> (() => play.Do ("tap OnStoreButtonClicked"));
+		Assert.Equal ("GDPRConsentPopup > MainMenu > TryLaterVideoPopup", play.Stack);
+		play.Do ("tap OnOKButtonClicked");
+		Assert.Equal ("GDPRConsentPopup > MainMenu", play.Stack);
+	}
 }
