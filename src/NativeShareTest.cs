@@ -22,6 +22,7 @@ public class NativeShareTest : Singleton<NativeShareTest> {
 		// A fixed name means each share overwrites the previous file.
 		string filePath = Path.Combine (Application.persistentDataPath, "Rani Padmavati.png");
 		File.WriteAllBytes (filePath, ss.EncodeToPNG ());
+		Destroy (ss);
 
 		NativeShare.Share (filePath, "Rani Padmavati", "Hey, Checkout this awesome Rani Padmavati game, its just amazing.\nhttps://play.google.com/store/apps/details?id=com.zalvovo.android.ranipadmavatiweddingmakeover&hl=en", true, "com.zalvovo.android.ranipadmavatiweddingmakeover");
 	}

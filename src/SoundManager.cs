@@ -3,7 +3,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Persists across scenes. Music swaps the clip on this object's AudioSource, and effects play as
 /// one-shots on that same source, so muting it silences both. inGameLoopAudioSource is a separate
-/// source.
+/// source for the cream and soap sounds, which StopInGameLoop stops.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class SoundManager : Singleton<SoundManager> {
@@ -236,7 +236,8 @@ public class SoundManager : Singleton<SoundManager> {
 		
 		if(soapSound)
 		{
-			myAudioSource.PlayOneShot(soapSound);
+			inGameLoopAudioSource.clip =  soapSound;
+			inGameLoopAudioSource.Play();
 			
 		}
 	}
