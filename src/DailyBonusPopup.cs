@@ -27,11 +27,11 @@ public class DailyBonusPopup : BasePanel {
 		{tick[4].SetActive(true);}
 		if(!Singleton<GameManager>.Instance.MehndiDictionary["5"].isLocked)
 		{tick[5].SetActive(true);}
-		if(!Singleton<GameManager>.Instance.DoliDictiosnry["4"].isLocked)
+		if(!Singleton<GameManager>.Instance.DoliDictionary["4"].isLocked)
 		{tick[6].SetActive(true);}
 		if(!Singleton<GameManager>.Instance.CarDictionary["4"].isLocked)
 		{tick[7].SetActive(true);}
-        if (!Singleton<GameManager>.Instance.MndapDictionary["4"].isLocked)
+        if (!Singleton<GameManager>.Instance.MandapDictionary["4"].isLocked)
         { tick[8].SetActive(true); }
 	}
 	

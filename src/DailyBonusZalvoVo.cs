@@ -59,9 +59,9 @@ public class DailyBonusZalvoVo : MonoBehaviour
 			AddDailyBonusItem(GameManager.Instance.HairDictionary["9"]);
 			AddDailyBonusItem(GameManager.Instance.DressDictionary["10"]);
 			AddDailyBonusItem(GameManager.Instance.MehndiDictionary["5"]);
-			AddDailyBonusItem(GameManager.Instance.DoliDictiosnry["4"]);
+			AddDailyBonusItem(GameManager.Instance.DoliDictionary["4"]);
 			AddDailyBonusItem(GameManager.Instance.CarDictionary["4"]);
-			AddDailyBonusItem(GameManager.Instance.MndapDictionary["4"]);
+			AddDailyBonusItem(GameManager.Instance.MandapDictionary["4"]);
 
 			// First launch only: record the start time and schedule the reminder for item 0.
 			// Nothing is unlocked on this run.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// Palanquin decoration screen, mirroring CarPanel with DoliDictiosnry, "Doli/" resources and
+/// Palanquin decoration screen, mirroring CarPanel with DoliDictionary, "Doli/" resources and
 /// Doli_Played.
 /// </summary>
 public class DoliPanel : BasePanel {
@@ -32,9 +32,9 @@ public class DoliPanel : BasePanel {
 		int j=0;
 		// Slot j follows the dictionary's key order, so doliDecorationInPopup must match that
 		// order and be at least as long as the key count.
-		foreach(string key in Singleton<GameManager>.Instance.DoliDictiosnry.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.DoliDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.DoliDictiosnry[key].isLocked)
+			if(!Singleton<GameManager>.Instance.DoliDictionary[key].isLocked)
 			{
 				// Hides the first child of each unlocked design's slot. Nothing here shows it
 				// again.
@@ -50,9 +50,9 @@ public class DoliPanel : BasePanel {
 	
 	public void SelectDoli(GameObject obj)
 	{
-		// obj.name must be a DoliDictiosnry key, with a texture at Resources "Doli/<name>".
-		itemsToUnlock = Singleton<GameManager>.Instance.DoliDictiosnry[obj.name];
-		if(!Singleton<GameManager>.Instance.DoliDictiosnry[obj.name].isLocked)
+		// obj.name must be a DoliDictionary key, with a texture at Resources "Doli/<name>".
+		itemsToUnlock = Singleton<GameManager>.Instance.DoliDictionary[obj.name];
+		if(!Singleton<GameManager>.Instance.DoliDictionary[obj.name].isLocked)
 		{
 			Singleton<GameManager>.Instance.doliDesign = obj.name;
 			decorationOnScreen.mainTexture = Resources.Load<Texture> ("Doli/"+obj.name);

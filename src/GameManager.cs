@@ -55,8 +55,8 @@ public class GameManager : Singleton<GameManager> {
     public bool onUnlockCharacterClicked;
 
     public Dictionary<string, BaseItem> CarDictionary;
-    public Dictionary<string, BaseItem> DoliDictiosnry;
-    public Dictionary<string, BaseItem> MndapDictionary;
+    public Dictionary<string, BaseItem> DoliDictionary;
+    public Dictionary<string, BaseItem> MandapDictionary;
 
     public Dictionary<string, BaseItem> LenseDictionary;
     public Dictionary<string, BaseItem> EyeShadowDictionary;
@@ -131,9 +131,9 @@ public class GameManager : Singleton<GameManager> {
         DressDictionary = DataProvider.GetDressList();
         JewelDictionary = DataProvider.GetJewelList();
         MehndiDictionary = DataProvider.GetMehndiList();
-        DoliDictiosnry = DataProvider.GetDolliList();
+        DoliDictionary = DataProvider.GetDolliList();
         CarDictionary = DataProvider.GetCarList();
-        MndapDictionary = DataProvider.GetMandapList();
+        MandapDictionary = DataProvider.GetMandapList();
     }
 
     public void OnDestroy()

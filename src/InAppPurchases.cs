@@ -34,7 +34,7 @@ public class InAppPurchases : Singleton<InAppPurchases> {
 		GameManager manager = GameManager.Instance;
 		Dictionary<string, BaseItem>[] catalogs = { manager.LenseDictionary, manager.EyeShadowDictionary, manager.BlushDictionary,
 			manager.LipsDictionary, manager.BindiDictionary, manager.DressDictionary, manager.HairDictionary, manager.JewelDictionary,
-			manager.MehndiDictionary, manager.DoliDictiosnry, manager.CarDictionary, manager.MndapDictionary };
+			manager.MehndiDictionary, manager.DoliDictionary, manager.CarDictionary, manager.MandapDictionary };
 		foreach (Dictionary<string, BaseItem> catalog in catalogs) {
 			foreach (BaseItem item in catalog.Values) {
 				item.isLocked = false;

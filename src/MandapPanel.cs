@@ -56,9 +56,9 @@ public class MandapPanel : BasePanel {
     public void InitializeMandapDecorationArray()
     {
         int i = 0;
-        foreach (string key in Singleton<GameManager>.Instance.MndapDictionary.Keys)
+        foreach (string key in Singleton<GameManager>.Instance.MandapDictionary.Keys)
         {
-            if (!Singleton<GameManager>.Instance.MndapDictionary[key].isLocked)
+            if (!Singleton<GameManager>.Instance.MandapDictionary[key].isLocked)
             {
                 // Child 0 of each popup slot is taken to be its lock overlay, so unlocked items
                 // lose the overlay.
@@ -93,11 +93,11 @@ public class MandapPanel : BasePanel {
 
     public void SelectMandap(GameObject obj)
     {
-        // obj.name must be a key of MndapDictionary; the button's name is the lookup key, so
+        // obj.name must be a key of MandapDictionary; the button's name is the lookup key, so
         // renaming a popup button breaks the lookup.
-        itemsToUnlock = Singleton<GameManager>.Instance.MndapDictionary[obj.name];
+        itemsToUnlock = Singleton<GameManager>.Instance.MandapDictionary[obj.name];
 
-        if (!Singleton<GameManager>.Instance.MndapDictionary[obj.name].isLocked)
+        if (!Singleton<GameManager>.Instance.MandapDictionary[obj.name].isLocked)
         {
             // Enabling the tweens and the thaal collider here means the garland step can only
             // start after a decoration is applied.

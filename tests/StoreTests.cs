@@ -73,7 +73,7 @@ public class StoreTests
 			Assert.Equal ("MakeupPanel > StoreCongratzPopup", play.Stack.Substring (play.Stack.IndexOf ("MakeupPanel")));
 			Assert.True (InAppPurchases.Instance.EverythingUnlocked);
 			GameManager game = GameManager.Instance;
-			Assert.All (new[] { game.LenseDictionary, game.BindiDictionary, game.HairDictionary, game.MndapDictionary }, c => Assert.All (c.Values, i => Assert.False (i.isLocked)));
+			Assert.All (new[] { game.LenseDictionary, game.BindiDictionary, game.HairDictionary, game.MandapDictionary }, c => Assert.All (c.Values, i => Assert.False (i.isLocked)));
 			Assert.False (play.Shown ("lenseInGrid/9/lock"));
 			play.Do ("wait 4.8");
 			Assert.False (play.Get<TweenAlpha> ("StoreCongratzPopup").enabled);
