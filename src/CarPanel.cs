@@ -96,7 +96,7 @@ public class CarPanel : BasePanel {
     {
         // The one-second delay lets the final screen and level-complete sound appear before the
         // GAMEOVER ad.
-        yield return new WaitForSeconds(01f);
+        yield return new WaitForSeconds(1f);
         AdvertisementManager.Instance.ShowAd(eAdsLoop.GAMEOVER);
     }
     public void BackToSelection()

@@ -192,10 +192,8 @@ public class DailyBonusZalvoVo : MonoBehaviour
 
 		void ScheduleDailyBonusNotification(string title, string notificationMessage, int nextScheduleHours)
 		{
-			int hour = 0;
-
 			// Arguments are hours, minutes and seconds. For example, 24 fires one day from now.
-			TimeSpan time = new TimeSpan(nextScheduleHours,hour,0);
+			TimeSpan time = new TimeSpan(nextScheduleHours,0,0);
 			NotificationManager.SendWithAppIcon(time, title , notificationMessage, new Color(1, 0, 0), NotificationIcon.Bell);
 		}
 }

@@ -94,7 +94,7 @@ public class DoliPanel : BasePanel {
     {
         // A one-second pause lets the final screen and completion sound show before the GAMEOVER
         // ad.
-        yield return new WaitForSeconds(01f);
+        yield return new WaitForSeconds(1f);
         AdvertisementManager.Instance.ShowAd(eAdsLoop.GAMEOVER);
     }
 

@@ -205,7 +205,7 @@ public class GameManager : Singleton<GameManager> {
         };
 
         // Eight hours, given as hours, minutes, seconds.
-        System.TimeSpan fireTime = new System.TimeSpan(08, 00, 00);
+        System.TimeSpan fireTime = new System.TimeSpan(8, 0, 0);
 
         // Random.Range with ints excludes the upper bound, so the index is 0 to 2 for the three
         // texts.
